@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ObriTor.Views.TabViews
+{
+    /// <summary>
+    /// Interaction logic for LogoutControl.xaml
+    /// </summary>
+    public partial class LogoutControl : UserControl
+    {
+        /// <summary>
+        /// Its markup holds only an empty Grid.
+        /// </summary>
+        public LogoutControl()
+        {
+            InitializeComponent();
+        }
+    }
+}
