@@ -139,9 +139,10 @@ namespace ObriTor.ViewModel
                 User validUser = _userService.Login(this.Email, this.Password, 0);
                 if (validUser != null)
                 {
-                    // The token is stored before the user is sent.
+                    // The token and member id are stored before the user is sent.
                     // CampaignAccessViewModel.ExecuteProceed reads UserInfo.Token later.
-                    Utility.UserInfo.Token = validUser.Token;
+                    Evvavex.Core.Helpers.Utility.UserInfo.Token = validUser.Token;
+                    Evvavex.Core.Helpers.Utility.UserInfo.MemberId = validUser.MemberId;
                     Messenger.Default.Send(validUser, "MainViewModel");
                 }
                 else

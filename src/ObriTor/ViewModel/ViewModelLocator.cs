@@ -9,7 +9,7 @@ using Evvavex.Core.Services;
 using Evvavex.Core.Services.Interfaces;
 using Evvavex.Core.Helpers;
 using Evvavex.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Data.Entity;
 using System.Deployment.Application;
 using System.Windows.Threading;

@@ -1,0 +1,6 @@
+namespace ObriTor.UIMessages
+{
+    public class LogoutMessage
+    {
+    }
+}
