@@ -1,15 +1,19 @@
 using System;
+using System.Windows.Forms;
+using System.Windows.Forms.Integration;
 using System.Windows.Threading;
+using Microsoft.Office.Tools;
 using Microsoft.Office.Tools.Outlook;
 using Evvavex.Core.BusinessLogic;
 using ObriTor.BusinessLogic;
+using ObriTor.Views;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace ObriTor
 {
     /// <summary>
-    /// The class Outlook loads. On startup it keeps the UI thread's Dispatcher and runs every sync
-    /// request of PluginManager through UpdateAndSyncManager.
+    /// The class Outlook loads. On startup it keeps the UI thread's Dispatcher, runs every sync
+    /// request of PluginManager through UpdateAndSyncManager and shows MainView in a task pane.
     /// </summary>
     public class ThisAddIn : OutlookAddInBase
     {
@@ -32,6 +36,10 @@ namespace ObriTor
                 Application = (Outlook.Application)HostApplication;
                 Dispatcher = Dispatcher.CurrentDispatcher;
                 PluginManager.Instance.SyncRequested += (s, args) => new UpdateAndSyncManager().SyncCampaigns();
+                UserControl paneControl = new UserControl();
+                paneControl.Controls.Add(new ElementHost { Dock = DockStyle.Fill, Child = new MainView() });
+                CustomTaskPane taskPane = CustomTaskPanes.Add(paneControl, "ObriTor");
+                taskPane.Visible = true;
             }
             catch (Exception ex)
             {

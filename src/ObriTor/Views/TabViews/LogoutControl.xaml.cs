@@ -9,7 +9,7 @@ namespace ObriTor.Views.TabViews
     public partial class LogoutControl : UserControl
     {
         /// <summary>
-        /// Its markup holds only an empty Grid.
+        /// Its markup holds a Logout button bound to LogoutControlViewModel.LogoutCommand.
         /// </summary>
         public LogoutControl()
         {
