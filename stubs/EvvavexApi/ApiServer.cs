@@ -22,13 +22,13 @@ namespace EvvavexApi
         private readonly ConcurrentDictionary<string, JToken> _sessions = new ConcurrentDictionary<string, JToken>();
 
         /// <summary>
-        /// prefix is the URL to answer under; the data is data.json beside this assembly.
+        /// prefix is the URL to answer under; the data is data.json in the program's folder.
         /// </summary>
         public ApiServer(string prefix)
         {
             _listener.Prefixes.Add(prefix);
             _basePath = new Uri(prefix).AbsolutePath;
-            _data = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ApiServer).Assembly.Location), "data.json")));
+            _data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json")));
         }
 
         public void Start()
