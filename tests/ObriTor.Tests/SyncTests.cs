@@ -101,8 +101,9 @@ namespace ObriTor.Tests
             Messenger.Default.Send(new campaign { campaign_uid = "CAMP305" }, "ActivityControlViewModel");
             Messenger.Default.Send(new campaign { campaign_uid = "CAMP305" }, "ActivityControlViewModel");
 
-            Assert.Equal(new[] { "COLD", "ACCEPTED", "BOUNCED" }, activity.Leads.Select(l => l.LeadStatusString));
-            Assert.Equal(new[] { "#888888", "#FF0000", "#CC0000" }, activity.Leads.Select(l => l.StatusColor));
+            // CC0054's status has no folder: it is listed with no status and the rest still follow.
+            Assert.Equal(new[] { "COLD", null, "ACCEPTED", "BOUNCED" }, activity.Leads.Select(l => l.LeadStatusString));
+            Assert.Equal(new[] { "#888888", "#888888", "#FF0000", "#CC0000" }, activity.Leads.Select(l => l.StatusColor));
             Lead first = activity.Leads[0];
             Assert.Equal("jonas.weber@fund.example", first.Email);
             Assert.Equal("20 Nov, 2026", first.LeadGeneratedOn);

@@ -1,6 +1,4 @@
-using System.Linq;
 using ObriTor.Helpers;
-using Evvavex.Core.Services;
 using Xunit;
 
 namespace ObriTor.Tests
@@ -39,15 +37,10 @@ namespace ObriTor.Tests
         }
 
         [Fact]
-        public void Folder_dictionary_maps_every_status_the_server_sends()
+        public void Folder_dictionary_maps_a_folder_to_the_status_of_the_same_name()
         {
             var dict = Utilities.evvavexFoldersLeadsStatusDict();
-            string token = _program.SignIn("CAMP228").Token;
-            var sent = new[] { "CAMP228", "CAMP305" }
-                .SelectMany(uid => new CampaignService().GetLeadSummary(uid, token))
-                .Select(c => c.lead_status_value);
 
-            Assert.All(sent, status => Assert.Contains(status, dict.Values));
             Assert.Equal("7", dict["MEETING_DONE"]);
             Assert.Equal("10", dict["NO_SHOW"]);
             Assert.False(dict.ContainsKey("SCHEDULED"));

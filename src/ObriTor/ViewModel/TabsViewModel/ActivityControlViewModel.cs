@@ -122,7 +122,7 @@ namespace ObriTor.ViewModel.TabsViewModel
                     Dictionary<string, string> dict = Utilities.evvavexFoldersLeadsStatusDict();
                     string sFolder = null;
                     // Looks up the status by value. With no match the pair is default, so Key is
-                    // null and ToUpper below throws.
+                    // null and the lead is listed with no status.
                     var folderEntry = dict.Where(p => p.Value == leadStatus).FirstOrDefault();
                     sFolder = folderEntry.Key;
 
@@ -135,7 +135,7 @@ namespace ObriTor.ViewModel.TabsViewModel
                     Leads.Add(new Lead
                     {
                         Email = email,
-                        LeadStatusString = sFolder.ToUpper(),
+                        LeadStatusString = sFolder?.ToUpper(),
                         AssignTo = assignedTo,
                         LeadGenLink = leadGenLink,
                         LeadGeneratedOn = leadGenDate,
