@@ -438,9 +438,9 @@ namespace ObriTor.ViewModel.TabsViewModel
                 draft camp_draft = new draft();
                 if (CurrentCampaign != null)
                 {
-                    // A campaign with no lqps gives null here. The next line then throws, skipping
-                    // the rest of the update and both outgoing messages.
-                    var lqp = CurrentCampaign.lqps.FirstOrDefault();
+                    // A campaign with no lqps gives an empty profile, so the rest of the update and
+                    // both outgoing messages still run.
+                    var lqp = CurrentCampaign.lqps.FirstOrDefault() ?? new lqp();
                     LQPTitles = lqp.lqp_titles;
                     Region = lqp.region_name;
                     RevenueMin = lqp.revenue_min;
@@ -467,10 +467,10 @@ namespace ObriTor.ViewModel.TabsViewModel
                     // Both week bounds come from the UTC date, so near midnight they can differ
                     // from the local calendar day.
                     var today = DateTime.UtcNow;
-                    // Goes back (dayOfWeek - firstDay + 6) % 7 days. For a culture whose week
-                    // starts on Sunday, a Wednesday gives (3 - 0 + 6) % 7 = 2 days back, to
-                    // Monday. A Sunday gives 6 days back, to the previous Monday.
-                    var dayOfWeek = today.AddDays(-(((int)today.DayOfWeek - (int)Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek + 6) % 7)).Date;
+                    // Goes back (dayOfWeek - Monday + 7) % 7 days, whatever the culture's first
+                    // day: a Wednesday gives (3 - 1 + 7) % 7 = 2 days back, to Monday. A Sunday
+                    // gives 6 days back, to the previous Monday.
+                    var dayOfWeek = today.AddDays(-(((int)today.DayOfWeek - (int)DayOfWeek.Monday + 7) % 7)).Date;
                     // Ranges from 1 to 7 and ignores culture. It reaches 7 only on Sunday, which
                     // keeps today. Otherwise it moves ahead to the coming Sunday, so a Wednesday
                     // gives 4 days.
@@ -494,9 +494,9 @@ namespace ObriTor.ViewModel.TabsViewModel
                     // Only the time of day is shown, with no date.
                     LastSynchTime = synch_time.Value.ToString("h:mm tt");
 
-                    // Must be set before the messages go out. A campaign with no drafts throws
-                    // here, and neither message is then sent.
-                    PluginManager.Instance.CurrentCampDraft = CurrentCampaign.drafts.ElementAt(0);
+                    // Must be set before the messages go out. A campaign with no drafts leaves it
+                    // null.
+                    PluginManager.Instance.CurrentCampDraft = CurrentCampaign.drafts.ElementAtOrDefault(0);
                     // A flat copy for the campaign list. IsCurrent marks it as the entry
                     // CampaignControlViewModel puts first.
                     Model.Campaign myCampaign = new Model.Campaign()
