@@ -153,6 +153,10 @@ namespace ObriTor.ViewModel
             catch (Exception ex)
             {
                 logger.Info("Exception in LoginViewModel Calss LogIn method : \r\n" + ex.ToString());
+                MessageBox.Show("There is an netwrok issue or server is down ",
+                    "Network Issue",
+                    MessageBoxButton.OK,
+                    MessageBoxImage.Error);
             }
         }
     }
