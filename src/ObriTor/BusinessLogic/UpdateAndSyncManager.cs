@@ -29,7 +29,7 @@ namespace ObriTor.BusinessLogic
         /// <summary>
         /// The lead summary of the campaign PluginManager.CampUID.
         /// </summary>
-        public IQueryable<campaign_contact> GetLaedSummaryResponse()
+        public IQueryable<campaign_contact> GetLeadSummaryResponse()
         {
             return _campaignService.GetLeadSummary(PluginManager.Instance.CampUID, PluginManager.Instance.UserToken).AsQueryable();
         }

@@ -158,13 +158,13 @@ namespace ObriTor.ViewModel
                 PluginManager.Instance.UpdatePseudouser(email);
                 Evvavex.Core.Helpers.Utility.UserInfo.pseudo_name = email;
 
-                var is_valid = _userService.IsValidAccessCode(PluginManager.Instance.CampUID, this.AccessCode, this.CurrentUser.MemberId, email);
+                var accessCodeResponse = _userService.IsValidAccessCode(PluginManager.Instance.CampUID, this.AccessCode, this.CurrentUser.MemberId, email);
 
                 // A null result shows nothing to the user. The calling thread still clears the
                 // busy flag.
-                if (is_valid != null)
+                if (accessCodeResponse != null)
                 {
-                    string resu = is_valid.is_valid;
+                    string resu = accessCodeResponse.is_valid;
                     // Convert.ToBoolean accepts only "true" or "false", ignoring case, and treats
                     // null as false. Any other text throws FormatException, which is logged
                     // without a dialog.
@@ -179,7 +179,7 @@ namespace ObriTor.ViewModel
                     }
                     else
                     {
-                        message = is_valid.message;
+                        message = accessCodeResponse.message;
                         MessageBox.Show(message,
                             "Access Code Mismatch",
                             MessageBoxButton.OK,

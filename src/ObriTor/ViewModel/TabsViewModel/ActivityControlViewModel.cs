@@ -77,20 +77,20 @@ namespace ObriTor.ViewModel.TabsViewModel
         }
         #region Methods
         /// <summary>
-        /// Rebuilds Leads from the rows returned by UpdateAndSyncManager.GetLaedSummaryResponse. It
+        /// Rebuilds Leads from the rows returned by UpdateAndSyncManager.GetLeadSummaryResponse. It
         /// does not use the received campaign's contacts.
         /// </summary>
         private void OnCurrentCampaignReceived(Evvavex.Core.Domain.campaign campaign)
         {
             try
             {
-                string lead_summary_link = System.Configuration.ConfigurationManager.AppSettings["LeadSummaryLink"];
+                string leadSummaryLink = System.Configuration.ConfigurationManager.AppSettings["LeadSummaryLink"];
                 // Clearing first makes a repeated message replace the list instead of appending to
                 // it.
                 Leads.Clear();
                 ICollection<campaign_contact> _contacts = campaign.campaign_contacts;
-                UpdateAndSyncManager _updateManager = new UpdateAndSyncManager();
-                IQueryable<campaign_contact> campaign_contacts = _updateManager.GetLaedSummaryResponse();
+                UpdateAndSyncManager updateManager = new UpdateAndSyncManager();
+                IQueryable<campaign_contact> campaign_contacts = updateManager.GetLeadSummaryResponse();
 
                 string resheduleLink = System.Configuration.ConfigurationManager.AppSettings["ResheduleLink"];
                 foreach (var lead in campaign_contacts)
@@ -104,7 +104,7 @@ namespace ObriTor.ViewModel.TabsViewModel
                     var leadSummaryToken = lead.lead_summary_token;
                     // The query is appended directly, so the LeadSummaryLink setting must already
                     // end in "?" or "&".
-                    var leadGenLink = lead_summary_link + "campaign_contact_id=" + campaignContactId + "&member_id=" + UserInfo.MemberId;
+                    var leadGenLink = leadSummaryLink + "campaign_contact_id=" + campaignContactId + "&member_id=" + UserInfo.MemberId;
                     string statusColor = lead.color_code;
                     // Only the part before the first '|' is used, so "#00AA00|x" gives "#00AA00".
                     // A null or empty code falls back to red.
@@ -120,11 +120,11 @@ namespace ObriTor.ViewModel.TabsViewModel
                     // own iteration.
                     ResheduleLink = resheduleLink + "campaign_contact_id=" + campaignContactId + "&member_id=" + UserInfo.MemberId;
                     Dictionary<string, string> dict = Utilities.evvavexFoldersLeadsStatusDict();
-                    string sFolder = null;
+                    string folder = null;
                     // Looks up the status by value. With no match the pair is default, so Key is
                     // null and the lead is listed with no status.
                     var folderEntry = dict.Where(p => p.Value == leadStatus).FirstOrDefault();
-                    sFolder = folderEntry.Key;
+                    folder = folderEntry.Key;
 
                     string leadGenDate = null;
                     if (lead.lead_generated_at.HasValue)
@@ -135,7 +135,7 @@ namespace ObriTor.ViewModel.TabsViewModel
                     Leads.Add(new Lead
                     {
                         Email = email,
-                        LeadStatusString = sFolder?.ToUpper(),
+                        LeadStatusString = folder?.ToUpper(),
                         AssignTo = assignedTo,
                         LeadGenLink = leadGenLink,
                         LeadGeneratedOn = leadGenDate,

@@ -20,7 +20,7 @@ namespace ObriTor.ViewModel.TabsViewModel
         #region Fields
         private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         private ObservableCollection<ObriTor.Model.Campaign> _campaigns;
-        private ICampaignManager _compaignManager;
+        private ICampaignManager _campaignManager;
         #endregion
 
         #region Peroperties
@@ -46,7 +46,7 @@ namespace ObriTor.ViewModel.TabsViewModel
         {
             try
             {
-                _compaignManager = campaignManager;
+                _campaignManager = campaignManager;
                 // The token must match the send in HomeControlViewModel.Update.
                 Messenger.Default.Register<ObriTor.Model.Campaign>(this, "CampaignViewModel", OnCurrentCampaignReceived);
             }
@@ -62,7 +62,7 @@ namespace ObriTor.ViewModel.TabsViewModel
             try
             {
                 // The full list is reloaded from the manager on every message.
-                var campaignTmp = _compaignManager.GetAll().ToCampaigns();
+                var campaignTmp = _campaignManager.GetAll().ToCampaigns();
                 // Matching on campaign_uid removes the stored copy, so the received campaign,
                 // marked IsCurrent by the sender, appears once and at index 0.
                 Model.Campaign curr = campaignTmp.Where(t => t.campaign_uid == currCamp.campaign_uid).FirstOrDefault();

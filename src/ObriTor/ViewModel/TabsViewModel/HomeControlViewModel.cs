@@ -43,7 +43,7 @@ namespace ObriTor.ViewModel.TabsViewModel
         private long _contactsCreated;
         private long _todayTarget;
         private DateTime _nextWeekDate;
-        private DateTime _lastWeekDate;
+        private DateTime _startWeekDate;
         private List<string> _lqps;
 
         private string _last_synch_time;
@@ -55,8 +55,8 @@ namespace ObriTor.ViewModel.TabsViewModel
         public string _region;
         public double _revenueMin;
         public string _revenueMinString;
-        public double _revenueMix;
-        public string _revenueMixString;
+        public double _revenueMax;
+        public string _revenueMaxString;
         public string _solutionMarket;
         public string _targetIndustries;
         public string _targetList;
@@ -96,15 +96,12 @@ namespace ObriTor.ViewModel.TabsViewModel
                 RaisePropertyChanged(() => NextWeekDate);
             }
         }
-        /// <summary>
-        /// Backed by _lastWeekDate.
-        /// </summary>
         public DateTime StartWeekDate
         {
-            get { return _lastWeekDate; }
+            get { return _startWeekDate; }
             set
             {
-                _lastWeekDate = value;
+                _startWeekDate = value;
                 RaisePropertyChanged(() => StartWeekDate);
             }
         }
@@ -226,24 +223,21 @@ namespace ObriTor.ViewModel.TabsViewModel
                 RaisePropertyChanged(() => RevenueMinString);
             }
         }
-        /// <summary>
-        /// Backed by _revenueMix.
-        /// </summary>
         public double RevenueMax
         {
-            get { return _revenueMix; }
+            get { return _revenueMax; }
             set
             {
-                _revenueMix = value;
+                _revenueMax = value;
                 RaisePropertyChanged(() => RevenueMax);
             }
         }
         public string RevenueMaxString
         {
-            get { return _revenueMixString; }
+            get { return _revenueMaxString; }
             set
             {
-                _revenueMixString = value;
+                _revenueMaxString = value;
                 RaisePropertyChanged(() => RevenueMaxString);
             }
         }
@@ -274,13 +268,13 @@ namespace ObriTor.ViewModel.TabsViewModel
                 RaisePropertyChanged(() => TargetList);
             }
         }
-        public string JobeRole
+        public string JobRole
         {
             get { return _job_role; }
             set
             {
                 _job_role = value;
-                RaisePropertyChanged(() => JobeRole);
+                RaisePropertyChanged(() => JobRole);
             }
         }
         public string Domains
@@ -470,22 +464,22 @@ namespace ObriTor.ViewModel.TabsViewModel
                     // Goes back (dayOfWeek - Monday + 7) % 7 days, whatever the culture's first
                     // day: a Wednesday gives (3 - 1 + 7) % 7 = 2 days back, to Monday. A Sunday
                     // gives 6 days back, to the previous Monday.
-                    var dayOfWeek = today.AddDays(-(((int)today.DayOfWeek - (int)DayOfWeek.Monday + 7) % 7)).Date;
+                    var startOfWeek = today.AddDays(-(((int)today.DayOfWeek - (int)DayOfWeek.Monday + 7) % 7)).Date;
                     // Ranges from 1 to 7 and ignores culture. It reaches 7 only on Sunday, which
                     // keeps today. Otherwise it moves ahead to the coming Sunday, so a Wednesday
                     // gives 4 days.
-                    var futureDayOfWeek = 7 - (int)today.DayOfWeek;
+                    var daysToSunday = 7 - (int)today.DayOfWeek;
                     var nextweek = today;
-                    if (futureDayOfWeek >= 7)
+                    if (daysToSunday >= 7)
                     {
                         nextweek = today.AddDays(0).Date;
                     }
                     else
                     {
-                        nextweek = today.AddDays(futureDayOfWeek).Date;
+                        nextweek = today.AddDays(daysToSunday).Date;
                     }
                     NextWeekDate = nextweek;
-                    StartWeekDate = dayOfWeek;
+                    StartWeekDate = startOfWeek;
 
                     // Falls back to the current time when no sync has been recorded. ToLocalTime
                     // treats a value of Unspecified kind as UTC.

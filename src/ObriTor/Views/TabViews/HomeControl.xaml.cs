@@ -15,8 +15,8 @@ namespace ObriTor.Views.TabViews
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             Button btn = (sender as Button);
-            string s = btn.Tag.ToString();
-            System.Diagnostics.Process.Start(s);
+            string link = btn.Tag.ToString();
+            System.Diagnostics.Process.Start(link);
         }
 
         private void AllLqp_Click(object sender, RoutedEventArgs e)
