@@ -149,8 +149,7 @@ namespace ObriTor.ViewModel
                 // IsValidAccessCode is passed CampUID read back from PluginManager, so it must be
                 // set here first.
                 PluginManager.Instance.CampUID = this.CampaignId;
-                string utoken = Evvavex.Core.Helpers.Utility.UserInfo.Token;
-                PluginManager.Instance.UpdateUserToken(utoken);
+                PluginManager.Instance.UpdateUserToken(Evvavex.Core.Helpers.Utility.UserInfo.Token);
                 string email = Utilities.GetCurrentUserEmail();
                 // Trimming and lower-casing give one pseudo user name per address. A null email
                 // throws here, is logged, and shows no dialog.
@@ -164,11 +163,10 @@ namespace ObriTor.ViewModel
                 // busy flag.
                 if (accessCodeResponse != null)
                 {
-                    string resu = accessCodeResponse.is_valid;
                     // Convert.ToBoolean accepts only "true" or "false", ignoring case, and treats
                     // null as false. Any other text throws FormatException, which is logged
                     // without a dialog.
-                    bool status = Convert.ToBoolean(resu);
+                    bool status = Convert.ToBoolean(accessCodeResponse.is_valid);
                     string message = string.Empty;
                     if (status)
                     {

@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
@@ -37,7 +36,7 @@ namespace ObriTor.ViewModel
             {
                 // The stored value is trimmed and lower-cased, so it can differ from the typed
                 // text. A null value throws here.
-                _email = value.Trim().ToLower().ToString();
+                _email = value.Trim().ToLower();
                 this.RaisePropertyChanged(() => this.Email);
                 this.LoginCommand.RaiseCanExecuteChanged();
             }
@@ -88,8 +87,6 @@ namespace ObriTor.ViewModel
         {
             try
             {
-                StringBuilder sb = new StringBuilder();
-
                 if (!string.IsNullOrEmpty(this.Email) && !string.IsNullOrEmpty(this.Password))
                 {
                     return Utilities.IsValidEmail(this.Email);

@@ -88,7 +88,6 @@ namespace ObriTor.ViewModel.TabsViewModel
                 // Clearing first makes a repeated message replace the list instead of appending to
                 // it.
                 Leads.Clear();
-                ICollection<campaign_contact> _contacts = campaign.campaign_contacts;
                 UpdateAndSyncManager updateManager = new UpdateAndSyncManager();
                 IQueryable<campaign_contact> campaign_contacts = updateManager.GetLeadSummaryResponse();
 
@@ -101,7 +100,6 @@ namespace ObriTor.ViewModel.TabsViewModel
                     // shorter than four characters throws and ends the loop.
                     var campaignContactId = lead.campaign_contact_uid.Substring(4);
                     var assignedTo = lead.assigned_to;
-                    var leadSummaryToken = lead.lead_summary_token;
                     // The query is appended directly, so the LeadSummaryLink setting must already
                     // end in "?" or "&".
                     var leadGenLink = leadSummaryLink + "campaign_contact_id=" + campaignContactId + "&member_id=" + UserInfo.MemberId;
@@ -120,11 +118,10 @@ namespace ObriTor.ViewModel.TabsViewModel
                     // own iteration.
                     ResheduleLink = resheduleLink + "campaign_contact_id=" + campaignContactId + "&member_id=" + UserInfo.MemberId;
                     Dictionary<string, string> dict = Utilities.evvavexFoldersLeadsStatusDict();
-                    string folder = null;
                     // Looks up the status by value. With no match the pair is default, so Key is
                     // null and the lead is listed with no status.
                     var folderEntry = dict.Where(p => p.Value == leadStatus).FirstOrDefault();
-                    folder = folderEntry.Key;
+                    string folder = folderEntry.Key;
 
                     string leadGenDate = null;
                     if (lead.lead_generated_at.HasValue)
@@ -142,7 +139,6 @@ namespace ObriTor.ViewModel.TabsViewModel
                         StatusColor = statusColor,
                         ResheduleLink = ResheduleLink
                     });
-                    leadGenLink = string.Empty;
                 }
 
 

@@ -387,7 +387,7 @@ namespace ObriTor.ViewModel.TabsViewModel
         {
             try
             {
-                Messenger.Default.Send<UIMessages.ActivityMessage>(new UIMessages.ActivityMessage() { IsActive = true });
+                Messenger.Default.Send(new ActivityMessage { IsActive = true });
                 // This is a foreground thread, so it keeps the process alive until the sync
                 // returns. The catch below only covers starting it; anything thrown inside the
                 // lambda is outside it, and then the false message is never sent.
@@ -396,7 +396,7 @@ namespace ObriTor.ViewModel.TabsViewModel
                     PluginManager.Instance.NotifySyncRequest();
                     // Sent from the worker thread, so receivers that touch bound UI state must
                     // marshal it themselves.
-                    Messenger.Default.Send<UIMessages.ActivityMessage>(new UIMessages.ActivityMessage() { IsActive = false });
+                    Messenger.Default.Send(new ActivityMessage { IsActive = false });
                 });
                 syncThread.Start();
             }
@@ -429,7 +429,6 @@ namespace ObriTor.ViewModel.TabsViewModel
             try
             {
                 CurrentCampaign = _campaignManager.GetByCampaignId(PluginManager.Instance.CampUID);
-                draft camp_draft = new draft();
                 if (CurrentCampaign != null)
                 {
                     // A campaign with no lqps gives an empty profile, so the rest of the update and
@@ -472,7 +471,7 @@ namespace ObriTor.ViewModel.TabsViewModel
                     var nextweek = today;
                     if (daysToSunday >= 7)
                     {
-                        nextweek = today.AddDays(0).Date;
+                        nextweek = today.Date;
                     }
                     else
                     {
@@ -483,10 +482,10 @@ namespace ObriTor.ViewModel.TabsViewModel
 
                     // Falls back to the current time when no sync has been recorded. ToLocalTime
                     // treats a value of Unspecified kind as UTC.
-                    DateTime? synch_time = PluginManager.Instance.LastSyncDateTime != null ? PluginManager.Instance.LastSyncDateTime.Value : DateTime.UtcNow;
-                    synch_time = synch_time.Value.ToLocalTime();
+                    DateTime synch_time = PluginManager.Instance.LastSyncDateTime ?? DateTime.UtcNow;
+                    synch_time = synch_time.ToLocalTime();
                     // Only the time of day is shown, with no date.
-                    LastSynchTime = synch_time.Value.ToString("h:mm tt");
+                    LastSynchTime = synch_time.ToString("h:mm tt");
 
                     // Must be set before the messages go out. A campaign with no drafts leaves it
                     // null.

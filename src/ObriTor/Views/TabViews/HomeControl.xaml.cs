@@ -14,7 +14,7 @@ namespace ObriTor.Views.TabViews
         }
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            Button btn = (sender as Button);
+            Button btn = sender as Button;
             string link = btn.Tag.ToString();
             System.Diagnostics.Process.Start(link);
         }
