@@ -207,7 +207,7 @@ namespace ObriTor.ViewModel
             }
             catch (Exception ex)
             {
-                logger.Info("Exception in CampaignAccessViewModel Calss ExecuteProceed method : \r\n" + ex.ToString());
+                logger.Info("Exception in CampaignAccessViewModel Calss OnUserReceived method : \r\n" + ex.ToString());
             }
         }
     }

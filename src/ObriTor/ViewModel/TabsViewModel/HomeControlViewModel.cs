@@ -416,7 +416,7 @@ namespace ObriTor.ViewModel.TabsViewModel
             }
             catch (Exception ex)
             {
-                logger.Info("Exception in HomeControlViewModel Calss ExecuteSyncCommand method : \r\n" + ex);
+                logger.Info("Exception in HomeControlViewModel Calss OnLoginMessageReceived method : \r\n" + ex);
             }
         }
 
