@@ -32,9 +32,9 @@ namespace ObriTor.ViewModel
                     break;
                 case 2:
                     break;
-default:
-        break;
-}
+                default:
+                    break;
+            }
         }
     }
 }

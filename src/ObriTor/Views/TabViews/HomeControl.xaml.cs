@@ -60,5 +60,5 @@ namespace ObriTor.Views.TabViews
             this.allLqpButton.Visibility = Visibility.Hidden;
             this.homeButton.Visibility = Visibility.Visible;
         }
-}
+    }
 }
